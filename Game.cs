@@ -38,11 +38,7 @@ public static class Game
 	static void Frame()
 	{
 		if (Application.level != null) Load();
-		foreach (var o in InPlay.Where(started.Add))
-		{
-			o.SendMessage("Start");
-			o.SendMessage("Main");
-		}
+		foreach (var o in InPlay.Where(started.Add)) o.SendMessage("Start");
 		InPlay.ForEach(o => o.SendMessage("Update"));
 		foreach (var part in InPlay.SelectMany(o => o.components.OfType<MonoBehaviour>()))
 			if (part.invoke.method != null && (part.invoke.time -= 1 / 60f) < 0.001f)

@@ -91,12 +91,11 @@ public class AboveAndroidControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs even after gameover, so landing after a trigger death plays the sound and shows the ad
-	/// again.
+	/// Ignored after gameover, so landing after a trigger death does not end the round twice.
 	/// </summary>
 	public virtual void OnCollisionEnter2D(Collision2D col)
 	{
-		if (col.gameObject.tag == "Ground")
+		if (!gameover && col.gameObject.tag == "Ground")
 		{
 			AudioSource.PlayClipAtPoint(low, transform.position);
 			GameObject.Find("Ads").SendMessage("ShowAd");

@@ -10,7 +10,7 @@ public class PipeSpawner : MonoBehaviour
 		Instantiate(battery[Random.Range(0, battery.Length)], new Vector3(20, Random.Range(-2.3f, 3.6f), 0), Quaternion.identity);
 	}
 
-	public virtual void Main()
+	public virtual void Start()
 	{
 		// Spawns once per second, with the first one after 1 second.
 		InvokeRepeating("Spawn", 1, 1);

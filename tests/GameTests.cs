@@ -25,7 +25,7 @@ public class GameTests
 		PlayerPrefs.SetInt("HighScore", 0);
 		Game.Begin();
 		foreach (var step in new[] { "tap", "wait 60", "Score", "Score", "Death", "tap", "Ground", "click 500 300", "click 350 300" }) Game.Play(step);
-		Assert.Equal((20f, 2, 1), (Get<Rigidbody2D>("Player").force, Get<Ads>("Ads").shown, Get<Google>("Google").best));
+		Assert.Equal((20f, 1, 1), (Get<Rigidbody2D>("Player").force, Get<Ads>("Ads").shown, Get<Google>("Google").best));
 		Assert.Equal("score 0%, pipes 0 ", Game.Play("wait 1"));
 		Assert.Equal("score 0%, pipes 0 Highest: 1", Game.Play("Ground"));
 		Game.Play("esc");
