@@ -70,7 +70,6 @@ public class AboveAndroidControl : MonoBehaviour
 			{
 				AudioSource.PlayClipAtPoint(cha, transform.position);
 				score++;
-				score.ToString("F1");
 				m.text = string.Empty + score + "%";
 				Destroy(col.gameObject);
 			}
