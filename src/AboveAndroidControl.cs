@@ -70,7 +70,7 @@ public class AboveAndroidControl : MonoBehaviour
 			{
 				AudioSource.PlayClipAtPoint(cha, transform.position);
 				score++;
-				m.text = string.Empty + score + "%";
+				m.text = score + "%";
 				Destroy(col.gameObject);
 			}
 			if (col.gameObject.tag == "Death")
